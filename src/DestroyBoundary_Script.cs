@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class DestroyBoundary_Script : MonoBehaviour {
+
+	public DestroyBoundary_Script(){
+	
+	}
+
+	/// <summary>
+	/// Anything that leaves this trigger is destroyed, which cleans up off-screen shots and
+	/// enemies.
+	/// </summary>
+	void OnTriggerExit2D (Collider2D other){
+	
+		Destroy (other.gameObject);
+	}
+
+
+}

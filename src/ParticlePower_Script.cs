@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ParticlePower_Script : MonoBehaviour {
+
+	public ParticlePower_Script(){
+
+	}
+
+	void Start () {
+		// One-second lifetime for this effect.
+		Destroy (gameObject, 1f);
+
+	}
+}

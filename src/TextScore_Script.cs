@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TextScore_Script : MonoBehaviour
+{
+    public static TextScore_Script currnt;
+    // Use this for initialization
+    void Start()
+    {
+        currnt = this;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+             // The label is rewritten every frame; format "0" shows the score as a whole number.
+             GetComponent<Text> ().text = SharedValeo_Script.totalscor.ToString ("0");
+	}
+}
