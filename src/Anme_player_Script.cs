@@ -26,9 +26,9 @@ public class Anme_player_Script : MonoBehaviour {
 		// frame.
 		rb2D.velocity = -1 * transform.up * speed;
 
-		// Checks for exactly zero, so a Health that starts at zero or below is destroyed on the
-		// first frame.
-		if (Health == 0)
+		// Zero or below, so two hits in the same step that take Health past zero still destroy it,
+		// as does a Health that starts at zero or below, on the first frame.
+		if (Health <= 0)
 			Destroy (gameObject);
 
 

@@ -18,7 +18,7 @@ public class fire_prev_Script : MonoBehaviour {
 	void Update () {
 		rb2D.velocity = Vector2.down * speed;
 	// Ranges use >= so boundaries such as 60 fall in the lower tier. 150–250 repeats speed 8. The
-	// last test needs a score of 1000 or more, so 501–999 keeps the base speed.
+	// last tier runs from 500 to 1000; above 1000 the base speed returns.
 	if (SharedValeo_Script.totalscor >= 50 && SharedValeo_Script.totalscor <= 60) {
 			rb2D.velocity = -1 * transform.up * 6f;
 		} else if ((SharedValeo_Script.totalscor >= 60)&&(SharedValeo_Script.totalscor <= 100))
@@ -29,7 +29,7 @@ public class fire_prev_Script : MonoBehaviour {
 			rb2D.velocity = -1 * transform.up * 8f;
 		else if ((SharedValeo_Script.totalscor >= 250)&&(SharedValeo_Script.totalscor <= 500))
 			rb2D.velocity = -1 * transform.up * 9f;
-		else if ((SharedValeo_Script.totalscor >= 500)&&(SharedValeo_Script.totalscor >= 1000))
+		else if ((SharedValeo_Script.totalscor >= 500)&&(SharedValeo_Script.totalscor <= 1000))
 			rb2D.velocity = -1 * transform.up * 10f;
 	}
 }
