@@ -19,19 +19,20 @@ public static class Program {
 		Host.Frame();
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null) {
-			string[] words = line.Trim().Split(' ');
-			string rest = line.Trim().Substring(words[0].Length).Trim();
+			string command = line.Trim();
+			string[] words = command.Split(' ');
+			string rest = command.Substring(words[0].Length).Trim();
 			float x, y;
 			if (words[0] == "wait" && Number(rest, out x))
 				Host.Run(x);
 			else if (words[0] == "touch" && words.Length == 3 && Number(words[1], out x) && Number(words[2], out y))
 				Input.touch = new Touch { position = new Vector2(x, y) };
-			else if (line.Trim() == "release")
+			else if (command == "release")
 				Input.touch = null;
 			else if (words[0] == "click" && rest != "") {
 				GUI.click = rest;
 				Host.Frame();
-			} else if (line.Trim() == "screen")
+			} else if (command == "screen")
 				Print();
 			else
 				Console.WriteLine("commands: wait SECONDS | touch X Y | release | click TEXT | screen");

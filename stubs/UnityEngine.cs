@@ -275,8 +275,8 @@ namespace UnityEngine {
 		static Dictionary<string, int> Read () {
 			var prefs = new Dictionary<string, int>();
 			if (File.Exists(file))
-				foreach (var line in File.ReadAllLines(file))
-					prefs[line.Split('=')[0]] = int.Parse(line.Split('=')[1]);
+				foreach (var pref in File.ReadAllLines(file).Select(line => line.Split('=')))
+					prefs[pref[0]] = int.Parse(pref[1]);
 			return prefs;
 		}
 
