@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class DestroyBoundary_Script : MonoBehaviour {
 
-	public DestroyBoundary_Script(){
-	
-	}
-
 	/// <summary>
 	/// Anything that leaves this trigger is destroyed, which cleans up off-screen shots and
 	/// enemies.

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ParticlePower_Script : MonoBehaviour {
 
-	public ParticlePower_Script(){
-
-	}
-
 	void Start () {
 		// One-second lifetime for this effect.
 		Destroy (gameObject, 1f);
