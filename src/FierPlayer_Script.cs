@@ -38,7 +38,7 @@ public class FierPlayer_Script : MonoBehaviour {
 			Destroy (gameObject);
 			// Score is added even though the object is already marked for destruction; Destroy
 			// only takes effect at frame end.
-			SharedValeo_Script.totalscor += (score);
+			SharedValeo_Script.totalscor += score;
 		
 		}
 	}
