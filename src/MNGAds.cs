@@ -12,7 +12,7 @@ public class MNGAds : MonoBehaviour {
 		}
 	}
 
-	public static void ShowVidoAd(){
+	public static void ShowVideoAd(){
 		// Shows an ad only if one is ready; otherwise nothing happens.
 		if (Advertisement.IsReady()) {
 			Advertisement.Show();

@@ -20,11 +20,11 @@ public class MainMenu : MonoBehaviour {
 		// Runs once, on the first frame. The flag is reset only when this object is created again.
 		if (Ad) {
 			Ad = false;
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
 		}
 	}
 

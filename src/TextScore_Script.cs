@@ -3,11 +3,11 @@ using UnityEngine.UI;
 
 public class TextScore_Script : MonoBehaviour
 {
-    public static TextScore_Script currnt;
+    public static TextScore_Script current;
     // Use this for initialization
     void Start()
     {
-        currnt = this;
+        current = this;
 
     }
 

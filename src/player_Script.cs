@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 public class player_Script : MonoBehaviour {
-	Vector2 Movment;
+	Vector2 Movement;
 	public float speed;
 	public static float posX ;
 	public FierPlayer_Script FierPlayer;
@@ -74,14 +74,14 @@ public class player_Script : MonoBehaviour {
 	void Mov (){
 		if (Input.touchCount > 0) {
 			Touch = Input.GetTouch (0);
-			Movment = Camera.main.ScreenToWorldPoint (Touch.position);
+			Movement = Camera.main.ScreenToWorldPoint (Touch.position);
 			// A touch counts only when it lands within 2 world units of the ship on both axes, so
 			// touching elsewhere on the screen does not make the ship jump.
-			if (Movment.x < transform.position.x + 2f) {if (Movment.x > transform.position.x - 2f) {
-					if (Movment.y < transform.position.y + 2f) {if (Movment.y > transform.position.y - 2f) {
+			if (Movement.x < transform.position.x + 2f) {if (Movement.x > transform.position.x - 2f) {
+					if (Movement.y < transform.position.y + 2f) {if (Movement.y > transform.position.y - 2f) {
 							// The ship is put 1 unit above the finger, e.g. a touch at (0.5, -3)
 							// places it at (0.5, -2), so the finger does not cover it.
-							transform.position = new Vector2 (Movment.x, Movment.y + 1);							
+							transform.position = new Vector2 (Movement.x, Movement.y + 1);							
 
 
 						}}}}}}
@@ -92,11 +92,11 @@ public class player_Script : MonoBehaviour {
 			Instantiate(particalPlayer,transform.position,transform.rotation);
 			Destroy(other.gameObject);
 			Lost=true;
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
-			MNGAds.ShowVidoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
+			MNGAds.ShowVideoAd();
 			Destroy (gameObject);
 
 		}
